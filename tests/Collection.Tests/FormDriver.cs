@@ -143,8 +143,7 @@ namespace Collection.Tests
         /// <summary>Clicks a button as a user does, and waits until the click has been handled.</summary>
         public void Click(string name)
         {
-            Form.BeginInvoke(new MethodInvoker(() => Control<Button>(name).PerformClick()));
-            On(() => true);
+            Form.Invoke(new MethodInvoker(() => Control<Button>(name).PerformClick()));
         }
 
         public bool Enabled(string name)
