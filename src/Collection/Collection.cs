@@ -931,7 +931,7 @@ namespace Collection
                     {
                         string AccessPath = open.FileName;
                         this.DataPath.Text = AccessPath;
-                        this.DBName.Text = AccessPath.Substring(AccessPath.LastIndexOf("\\") + 1);
+                        this.DBName.Text = Path.GetFileName(AccessPath);
 
                     }
 
