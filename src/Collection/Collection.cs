@@ -174,11 +174,11 @@ namespace Collection
                 while (Datalist.IndexOf(UrlStart.Text) != -1)
                 {
                     // Cuts one link out of the remaining text, from just after the first UrlStart
-                    // to the first UrlEnd found at or after that UrlStart. For example, with
+                    // to the first UrlEnd found after that UrlStart. For example, with
                     // UrlStart "href=\"" and UrlEnd "\"", the text "<a href=\"a.html\">" yields
                     // "a.html". If UrlEnd is missing after a start, the length is negative and
                     // Substring throws, which stops the whole extraction.
-                    string Datalists = Datalist.Substring(Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length, Datalist.IndexOf(UrlEnd.Text, Datalist.IndexOf(UrlStart.Text)) - (Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length));
+                    string Datalists = Datalist.Substring(Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length, Datalist.IndexOf(UrlEnd.Text, Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length) - (Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length));
                     // Drops everything up to the end of the start marker just used, so the next
                     // pass finds the following link. Without this step the loop would find the
                     // same start marker forever.
@@ -388,7 +388,7 @@ namespace Collection
                         columnArr.Add(TableTitle.Text);
                         valueArr.Add(DataTitle);
                     }
-                    if (WriteTime.Text.Equals(""))
+                    if (!TitlIsNull)
                     {
                         if (!TableTime.Text.Equals("") && !TimeStart.Text.Equals("") && !TimeEnd.Text.Equals(""))
                         {
@@ -403,7 +403,7 @@ namespace Collection
                         columnArr.Add(TableTime.Text);
                         valueArr.Add(WriteTime.Text);
                     }
-                    if (Writer.Text.Equals(""))
+                    if (!WriIsNull)
                     {
                         if (!TableWriter.Text.Equals("") && !WriterStart.Text.Equals("") && !WriterEnd.Text.Equals(""))
                         {
@@ -442,10 +442,10 @@ namespace Collection
 
                     if (DataConnType.SelectedItem.Equals("SqlServer"))
                     {
-                        // A title that already exists counts as a repeat and is skipped with
-                        // continue. The finally block still updates the counters and the bar, but
-                        // the preview boxes are not updated.
-                        if (RepeatTitle(DataTitle))
+                        // A title that already exists with its content counts as a repeat and is
+                        // skipped with continue. The finally block still updates the counters and
+                        // the bar, but the preview boxes are not updated.
+                        if (RepeatTitle(DataTitle) && !RepeatContent(DataTitle))
                         {
                             RepeatNum++;
                             continue;
@@ -468,7 +468,7 @@ namespace Collection
                     }
                     else if (DataConnType.SelectedItem.Equals("MySql"))
                     {
-                        if (RepeatTitle(DataTitle))
+                        if (RepeatTitle(DataTitle) && !RepeatContent(DataTitle))
                         {
                             RepeatNum++;
                             continue;
@@ -491,7 +491,7 @@ namespace Collection
                     }
                     else if (DataConnType.SelectedItem.Equals("Access"))
                     {
-                        if (RepeatTitle(DataTitle))
+                        if (RepeatTitle(DataTitle) && !RepeatContent(DataTitle))
                         {
                             RepeatNum++;
                             continue;
@@ -557,9 +557,8 @@ namespace Collection
                     this.NumCount.Text = "采集数：" + num;
                     this.Err.Text = "错误数：" + errnum.ToString();
                     this.TitleRepeat.Text = "标题重复数：" + RepeatNum.ToString();
-                    // String.Remove returns a new string and its result is not assigned, so the
-                    // lists box keeps its text.
-                    this.lists.Text.Remove(0, this.lists.Text.IndexOf("\n"));
+                    // Each processed link leaves the lists box, with its line break.
+                    this.lists.Text = this.lists.Text.Remove(0, this.lists.Text.IndexOf("\n") + 1);
                     this.CollectionBar.Value += 1;
                 }
             }
@@ -1441,10 +1440,10 @@ namespace Collection
             {
                 StopGet.Enabled = false;
                 this.StopGet.Text = "正在停止";
-                // Abort is repeated with a 20 ms join until the worker reports Stopped. The catch
+                // Abort is repeated with a 20 ms join until the worker has ended. The catch
                 // swallows errors, which includes a click before any run has started and
                 // threadGetHtml is still null.
-                while (threadGetHtml.ThreadState != System.Threading.ThreadState.Stopped)
+                while (threadGetHtml.IsAlive)
                 {
                     threadGetHtml.Abort();
                     threadGetHtml.Join(20);
