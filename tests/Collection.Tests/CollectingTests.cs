@@ -44,9 +44,52 @@ namespace Collection.Tests
             FormDriver.Until(() => driver.Messages.Count(text => text == "采集完成!") > done ? "" : null);
         }
 
+        /// <summary>
+        /// Goes through source, list, links and articles into the table Article, then twice more: once after a row's content is
+        /// emptied, which fills it again, and once with every title stored. The store's SQL runs
+        /// through <paramref name="execute"/>.
+        /// </summary>
+        internal static void CollectsRepeatsAndFillsEmptyContent(FormDriver driver, PageServer server, Func<string, string[][]> execute)
+        {
+            driver["TableName"] = "Article";
+            driver["TableTitle"] = "Article_Title";
+            driver["TableWriter"] = "Article_Writer";
+            driver["TableTime"] = "Article_Time";
+            driver["TableContent"] = "Article_Content";
+            SetMarkers(driver);
+            GetLinks(driver, server);
+            Assert.Contains("<a href=\"/news/b.html\">", driver["SourceCode"]);
+            Assert.Equal(new[] { server.Root + "/news/a.html", server.Root + "/news/b.html", server.Root + "/news/c.html" },
+                driver["lists"].Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+            Assert.True(driver.Enabled("GetArticle"));
+
+            GetArticles(driver);
+            Assert.Equal(new[]
+            {
+                new[] { "标题一", "作者甲", "2026-01-0110:00", "内容一" },
+                new[] { "标题二", "作者乙", "2026-01-0211:00", "内容二" },
+                new[] { "标题三", "", "2026-01-0312:00", "内容三" },
+            }, execute("select Article_Title,Article_Writer,Article_Time,Article_Content from Article order by id"));
+            Assert.Equal(server.Root + "/news/c.html-->没有找到作者开始源码\n" + server.Root + "/news/c.html-->没有找到作者结束源码\n", driver["ErrText"]);
+            Assert.Equal(new[] { "采集数：3", "错误数：0", "" }, new[] { driver["NumCount"], driver["Err"], driver["lists"] });
+            Assert.True(driver.Enabled("GetArticle") && driver.Enabled("GetSource"));
+
+            execute("update Article set Article_Content='' where Article_Title='标题二'");
+            GetLinks(driver, server);
+            GetArticles(driver);
+            Assert.Equal("标题重复数：2", driver["TitleRepeat"]);
+            Assert.Equal(new[] { "内容一", "内容二", "内容三" }, execute("select Article_Content from Article order by id").SelectMany(row => row));
+
+            GetLinks(driver, server);
+            GetArticles(driver);
+            Assert.Equal("标题重复数：3", driver["TitleRepeat"]);
+            Assert.Equal("采集数：0", driver["NumCount"]);
+            Assert.Equal(3, execute("select id from Article").Length);
+        }
+
         internal static string[][] Rows(string file, string sql)
         {
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + file + ";Mode=ReadOnly"))
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + file))
             {
                 connection.Open();
                 SqliteDataReader reader = new SqliteCommand(sql, connection).ExecuteReader();
@@ -56,62 +99,29 @@ namespace Collection.Tests
         }
 
         [Fact]
-        public void CollectsListLinksAndArticlesIntoAccess()
+        public void CollectsIntoAccessRepeatsAndFillsEmptyContent()
         {
             using (PageServer server = PageServer.News())
             using (FormDriver driver = new FormDriver())
             {
                 string file = AccessStoreTests.CreateDefaultDatabase(driver, "采集");
-                SetMarkers(driver);
-                GetLinks(driver, server);
-                Assert.Contains("<a href=\"/news/b.html\">", driver["SourceCode"]);
-                Assert.Equal(new[] { server.Root + "/news/a.html", server.Root + "/news/b.html", server.Root + "/news/c.html" },
-                    driver["lists"].Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
-                Assert.True(driver.Enabled("GetArticle"));
-
-                GetArticles(driver);
-                Assert.Equal(new[]
-                {
-                    new[] { "标题一", "作者甲", "2026-01-0110:00", "内容一" },
-                    new[] { "标题二", "作者乙", "2026-01-0211:00", "内容二" },
-                    new[] { "标题三", "", "2026-01-0312:00", "内容三" },
-                }, Rows(file, "select Article_Title,Article_Writer,Article_Time,Article_Content from Article order by id"));
-                Assert.Equal(server.Root + "/news/c.html-->没有找到作者开始源码\n" + server.Root + "/news/c.html-->没有找到作者结束源码\n", driver["ErrText"]);
-                Assert.Equal("采集数：3", driver["NumCount"]);
-                Assert.Equal("错误数：0", driver["Err"]);
-                Assert.Equal("", driver["lists"]);
-                Assert.True(driver.Enabled("GetArticle") && driver.Enabled("GetSource"));
+                CollectsRepeatsAndFillsEmptyContent(driver, server, sql => Rows(file, sql));
             }
         }
 
         [Fact]
-        public void RepeatedTitlesAreCountedAndEmptyContentIsFilled()
+        public void FilledAuthorAndTimeBoxesAreWrittenForEveryRow()
         {
             using (PageServer server = PageServer.News())
             using (FormDriver driver = new FormDriver())
             {
-                string file = AccessStoreTests.CreateDefaultDatabase(driver, "重复");
+                string file = AccessStoreTests.CreateDefaultDatabase(driver, "作者");
                 SetMarkers(driver);
                 GetLinks(driver, server);
                 driver["Writer"] = "编辑部";
+                driver["WriteTime"] = "2026-12-14";
                 GetArticles(driver);
-                Assert.Equal(new[] { "编辑部" }, Rows(file, "select distinct Article_Writer from Article").SelectMany(row => row));
-
-                using (SqliteConnection connection = new SqliteConnection("Data Source=" + file))
-                {
-                    connection.Open();
-                    new SqliteCommand("update Article set Article_Content='' where Article_Title='标题二'", connection).ExecuteNonQuery();
-                }
-                GetLinks(driver, server);
-                GetArticles(driver);
-                Assert.Equal("标题重复数：2", driver["TitleRepeat"]);
-                Assert.Equal(new[] { "内容一", "内容二", "内容三" }, Rows(file, "select Article_Content from Article order by id").SelectMany(row => row));
-
-                GetLinks(driver, server);
-                GetArticles(driver);
-                Assert.Equal("标题重复数：3", driver["TitleRepeat"]);
-                Assert.Equal("采集数：0", driver["NumCount"]);
-                Assert.Equal(3, Rows(file, "select id from Article").Length);
+                Assert.Equal(new[] { new[] { "编辑部", "2026-12-14" } }, Rows(file, "select distinct Article_Writer,Article_Time from Article"));
             }
         }
 

@@ -151,6 +151,11 @@ namespace Collection.Tests
             return On(() => Control<Control>(name).Enabled);
         }
 
+        public bool Visible(string name)
+        {
+            return On(() => Control<Control>(name).Visible);
+        }
+
         public void Dispose()
         {
             answerer.Dispose();

@@ -41,51 +41,23 @@ namespace Collection.Tests
 
                 Choose(driver, "Missing");
                 Assert.Equal("Cannot open database \"Missing\" requested by the login. The login failed.", driver.Messages.Single());
-                Assert.False(driver.Enabled("GetSource") || driver.On(() => driver.Control<System.Windows.Forms.GroupBox>("TableField").Visible));
+                Assert.False(driver.Enabled("GetSource") || driver.Visible("TableField"));
 
                 Choose(driver, "News");
                 Assert.Equal("连接成功！", driver.Messages.Last());
-                Assert.True(driver.Enabled("GetSource") && driver.On(() => driver.Control<System.Windows.Forms.GroupBox>("TableField").Visible));
+                Assert.True(driver.Enabled("GetSource") && driver.Visible("TableField"));
             }
         }
 
         [Fact]
-        public void CollectsArticlesAndRepeats()
+        public void CollectsArticlesRepeatsAndFillsEmptyContent()
         {
             string file = NewsDatabase();
             using (PageServer server = PageServer.News())
             using (FormDriver driver = new FormDriver())
             {
                 Choose(driver, "News");
-                driver["TableName"] = "Article";
-                driver["TableTitle"] = "Article_Title";
-                driver["TableWriter"] = "Article_Writer";
-                driver["TableTime"] = "Article_Time";
-                driver["TableContent"] = "Article_Content";
-                CollectingTests.SetMarkers(driver);
-                CollectingTests.GetLinks(driver, server);
-                CollectingTests.GetArticles(driver);
-                Assert.Equal(new[]
-                {
-                    new[] { "标题一", "作者甲", "2026-01-0110:00", "内容一" },
-                    new[] { "标题二", "作者乙", "2026-01-0211:00", "内容二" },
-                    new[] { "标题三", "", "2026-01-0312:00", "内容三" },
-                }, CollectingTests.Rows(file, "select Article_Title,Article_Writer,Article_Time,Article_Content from Article order by id"));
-
-                using (SqliteConnection connection = new SqliteConnection("Data Source=" + file))
-                {
-                    connection.Open();
-                    new SqliteCommand("update Article set Article_Content='' where Article_Title='标题一'", connection).ExecuteNonQuery();
-                }
-                CollectingTests.GetLinks(driver, server);
-                CollectingTests.GetArticles(driver);
-                Assert.Equal("标题重复数：2", driver["TitleRepeat"]);
-                Assert.Equal(new[] { "内容一", "内容二", "内容三" }, CollectingTests.Rows(file, "select Article_Content from Article order by id").SelectMany(row => row));
-
-                CollectingTests.GetLinks(driver, server);
-                CollectingTests.GetArticles(driver);
-                Assert.Equal("标题重复数：3", driver["TitleRepeat"]);
-                Assert.Equal(3, CollectingTests.Rows(file, "select id from Article").Length);
+                CollectingTests.CollectsRepeatsAndFillsEmptyContent(driver, server, sql => CollectingTests.Rows(file, sql));
             }
         }
     }
