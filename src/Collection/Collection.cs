@@ -54,7 +54,9 @@ namespace Collection
         private void Form1_Load(object sender, EventArgs e)
         {
             // Cross-thread checks are turned off because getHtml and getCHtml run on worker
-            // threads and write directly to controls.
+            // threads and read controls there. They hand their writes to the form's thread with
+            // Invoke: Mono's Windows Forms corrupts memory or hangs when controls are written from
+            // two threads at once.
             Control.CheckForIllegalCrossThreadCalls = false;
             this.BianMa.SelectedItem = "Default";
             this.DataConnType.SelectedItem = "Access";
@@ -90,7 +92,7 @@ namespace Collection
         /// <param name="uri"></param>
         private void getHtml(object uri)
         {
-            SourceCode.Text = "获取中请稍后……";
+            this.Invoke((MethodInvoker)delegate { SourceCode.Text = "获取中请稍后……"; });
             string strUrl = uri.ToString();
             WebClient myWebClient = new WebClient();
             try
@@ -99,6 +101,7 @@ namespace Collection
                 // The byte array is decoded with the system ANSI code page when "Default" is
                 // chosen, and as UTF-8 otherwise. The choice must match the page, or markers typed
                 // by the user will not be found.
+                this.Invoke((MethodInvoker)delegate {
                 if (BianMa.Text.Equals("Default"))
                     SourceCode.Text = Encoding.Default.GetString(myDataBuffer);
                 else
@@ -106,6 +109,7 @@ namespace Collection
                 // Listing is enabled only after a successful download. On failure, only GetSource
                 // is re-enabled.
                 GetList.Enabled = true;
+                });
             }
             catch (Exception ex)
             {
@@ -113,7 +117,7 @@ namespace Collection
             }
             finally
             {
-                GetSource.Enabled = true;
+                this.Invoke((MethodInvoker)delegate { GetSource.Enabled = true; });
             }
         }
 
@@ -227,7 +231,7 @@ namespace Collection
         /// </summary>
         private void getCHtml()
         {
-            GetArticle.Enabled = false;
+            this.Invoke((MethodInvoker)delegate { GetArticle.Enabled = false; });
             int num = 0;
             int RepeatNum = 0;
             int errnum = 0;
@@ -238,6 +242,7 @@ namespace Collection
             OleDbConnection accconn = null;
             OleDbCommand cmdsql = null;
             string sql = "";
+            this.Invoke((MethodInvoker)delegate {
             if (DataConnType.SelectedItem.Equals("SqlServer"))
             {
                 string connstr = "data source=" + DataPath.Text + ";database=" + DBName.Text + ";user id=" + DataUser.Text + ";pwd=" + DataPass.Text;
@@ -265,6 +270,7 @@ namespace Collection
             // The bar advances by one per link in finally, so its maximum equals the number of
             // links.
             this.CollectionBar.Maximum = list.Count;
+            });
             bool TitlIsNull = true;
             bool WriIsNull = true;
             // An empty WriteTime box means the time is taken from each page, and the box shows the
@@ -274,7 +280,7 @@ namespace Collection
             {
                 TitlIsNull = false;
             }
-            else WriteTime.Enabled = false;
+            else this.Invoke((MethodInvoker)delegate { WriteTime.Enabled = false; });
             // The same rule applies to the author: an empty Writer box takes the author from each
             // page, and a filled one is written for every row.
             if (Writer.Text.Equals(""))
@@ -282,7 +288,7 @@ namespace Collection
                 WriIsNull = false;
             }
             else
-                Writer.Enabled = false;
+                this.Invoke((MethodInvoker)delegate { Writer.Enabled = false; });
 
             foreach (string str in list)
             {
@@ -304,6 +310,7 @@ namespace Collection
                 // null on the first link. A null makes IndexOf throw, which the catch below counts
                 // as an error.
                 string Content = ArtContent;
+                this.Invoke((MethodInvoker)delegate {
                 try
                 {
                     string DataTitle = "";
@@ -443,12 +450,12 @@ namespace Collection
                     if (DataConnType.SelectedItem.Equals("SqlServer"))
                     {
                         // A title that already exists with its content counts as a repeat and is
-                        // skipped with continue. The finally block still updates the counters and
+                        // skipped with return. The finally block still updates the counters and
                         // the bar, but the preview boxes are not updated.
                         if (RepeatTitle(DataTitle) && !RepeatContent(DataTitle))
                         {
                             RepeatNum++;
-                            continue;
+                            return;
                         }
                         else if (RepeatContent(DataTitle))
                         {
@@ -471,7 +478,7 @@ namespace Collection
                         if (RepeatTitle(DataTitle) && !RepeatContent(DataTitle))
                         {
                             RepeatNum++;
-                            continue;
+                            return;
                         }
                         else if (RepeatContent(DataTitle))
                         {
@@ -494,7 +501,7 @@ namespace Collection
                         if (RepeatTitle(DataTitle) && !RepeatContent(DataTitle))
                         {
                             RepeatNum++;
-                            continue;
+                            return;
                         }
                         else if (RepeatContent(DataTitle))
                         {
@@ -523,7 +530,7 @@ namespace Collection
                         if (RepeatTitle(DataTitle))
                         {
                             RepeatNum++;
-                            continue;
+                            return;
                         }
                         else
                         {
@@ -561,10 +568,12 @@ namespace Collection
                     this.lists.Text = this.lists.Text.Remove(0, this.lists.Text.IndexOf("\n") + 1);
                     this.CollectionBar.Value += 1;
                 }
+                });
             }
 
             // The connections are closed only after the loop ends normally. An exception while
             // opening one above escapes the thread before this point.
+            this.Invoke((MethodInvoker)delegate {
             if (Mysqlconn != null)
                 Mysqlconn.Close();
             if (sqlconn != null)
@@ -579,6 +588,7 @@ namespace Collection
             WriteTime.Enabled = true;
             CollectionBar.Value = 0;
             MessageBox.Show("采集完成!");
+            });
         }
 
         /// <summary>
@@ -1440,12 +1450,13 @@ namespace Collection
             {
                 StopGet.Enabled = false;
                 this.StopGet.Text = "正在停止";
-                // Abort is repeated with a 20 ms join until the worker has ended. The catch
-                // swallows errors, which includes a click before any run has started and
-                // threadGetHtml is still null.
+                // The worker is aborted once, then joined every 20 ms until it has ended: under
+                // Mono a second Abort, while the worker still shows the first one's message box,
+                // corrupts memory. The catch swallows errors, which includes a click before any
+                // run has started and threadGetHtml is still null.
+                threadGetHtml.Abort();
                 while (threadGetHtml.IsAlive)
                 {
-                    threadGetHtml.Abort();
                     threadGetHtml.Join(20);
                 }
                 MessageBox.Show("停止采集成功");
