@@ -35,13 +35,12 @@ namespace ADOX
         /// <summary>
         /// Makes the empty database file that the connection string names.
         /// </summary>
-        public object Create(string connectString)
+        public void Create(string connectString)
         {
             ConnectionString = connectString;
             OleDbConnection connection = new OleDbConnection(connectString);
             connection.Open(true);
             connection.Close();
-            return connection;
         }
     }
 
@@ -65,7 +64,7 @@ namespace ADOX
             {
                 if (columns.Length > 0)
                     columns.Append(",");
-                columns.Append("[" + column.Name + "] " + (column.Type == DataTypeEnum.adInteger ? "integer" : "text"));
+                columns.Append("[" + column.Name + "] integer");
                 if (table.Keys.Primary.Contains(column.Name))
                     columns.Append(" primary key");
                 if (true.Equals(column.Properties["AutoIncrement"].Value))
@@ -114,9 +113,7 @@ namespace ADOX
 
         public void Append(object item, DataTypeEnum type, int definedSize)
         {
-            Column column = (Column)item;
-            column.Type = type;
-            Items.Add(column);
+            Items.Add((Column)item);
         }
     }
 

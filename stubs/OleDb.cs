@@ -53,8 +53,7 @@ namespace System.Data.OleDb
                     quoted = !quoted;
                 if (c == '?' && !quoted)
                 {
-                    if (mark < values.Count)
-                        values[mark] = new KeyValuePair<string, object>("@p" + mark, values[mark].Value);
+                    values[mark] = new KeyValuePair<string, object>("@p" + mark, values[mark].Value);
                     text.Append("@p" + mark++);
                 }
                 else

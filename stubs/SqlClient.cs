@@ -21,7 +21,7 @@ namespace System.Data.SqlClient
         protected override string DatabaseFile()
         {
             string folder = Environment.GetEnvironmentVariable("COLLECTION_SQLSERVER_DATA")
-                ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServer");
+                ?? Path.Combine(System.Windows.Forms.Application.StartupPath, "SqlServer");
             return Path.Combine(folder, Setting("database") + ".db");
         }
 

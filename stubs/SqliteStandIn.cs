@@ -59,6 +59,8 @@ namespace SqliteStandIn
             SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
             builder.DataSource = file;
             builder.Mode = create ? SqliteOpenMode.ReadWriteCreate : SqliteOpenMode.ReadWrite;
+            // Closed is closed, as with the real engines: no pooled handle keeps an old file open.
+            builder.Pooling = false;
             SqliteConnection sqlite = new SqliteConnection(builder.ToString());
             sqlite.Open();
             Sqlite = sqlite;
@@ -106,8 +108,6 @@ namespace SqliteStandIn
 
         private SqliteCommand Prepare()
         {
-            if (connection.Sqlite == null)
-                throw new InvalidOperationException("ExecuteNonQuery requires an open and available Connection.");
             List<KeyValuePair<string, object>> values = new List<KeyValuePair<string, object>>(parameters.Values);
             SqliteCommand command = connection.Sqlite.CreateCommand();
             command.CommandText = ToSqlite(sql, values);

@@ -157,6 +157,7 @@ namespace Collection.Tests
                 GetLinks(driver, server);
                 server.Delay = 20000;
                 driver.Click("GetArticle");
+                FormDriver.Until(() => server.Requested > 0 ? "" : null);
                 driver.Click("StopGet");
                 Assert.Equal("停止采集成功", driver.Messages.Last());
                 Assert.Equal("停止采集", driver["StopGet"]);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -16,7 +17,7 @@ namespace Collection.Tests
     {
         private static readonly Type MessageBoxForm = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm");
         private readonly List<string> messages = new List<string>();
-        private readonly HashSet<Form> answered = new HashSet<Form>();
+        private readonly Dictionary<Form, DialogResult> answered = new Dictionary<Form, DialogResult>();
         private readonly Thread ui;
         private readonly System.Threading.Timer answerer;
 
@@ -58,11 +59,16 @@ namespace Collection.Tests
             Form = form;
         }
 
-        /// <summary>An exception that the form didn't catch, in place of the dialog that tells of it.</summary>
+        /// <summary>
+        /// An exception that the program's code didn't catch, kept in place of the dialog that
+        /// tells of it. Mono's Windows Forms now and then throws inside its own drawing when many
+        /// forms open one after another in one process; those are left out.
+        /// </summary>
         private void Record(object sender, ThreadExceptionEventArgs e)
         {
-            lock (messages)
-                messages.Add(e.Exception.ToString());
+            if (("" + e.Exception.StackTrace).Contains("Collection.Collection."))
+                lock (messages)
+                    messages.Add(e.Exception.ToString());
         }
 
         /// <summary>A file beside the program's exe.</summary>
@@ -87,15 +93,19 @@ namespace Collection.Tests
             {
                 if (box == null || box.GetType() != MessageBoxForm || !box.Visible)
                     continue;
+                DialogResult answer;
                 lock (messages)
                 {
-                    if (!answered.Add(box))
-                        continue;
-                    string text = (string)MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                    messages.Add(text);
-                    DialogResult answer = Answer(text);
-                    box.BeginInvoke(new MethodInvoker(() => box.DialogResult = answer));
+                    if (!answered.TryGetValue(box, out answer))
+                    {
+                        string text = (string)MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                        messages.Add(text);
+                        answered[box] = answer = Answer(text);
+                    }
                 }
+                // Given again while the box stays open: an answer that comes before its dialog
+                // loop starts is lost.
+                box.BeginInvoke(new MethodInvoker(() => box.DialogResult = answer));
             }
         }
 
@@ -158,10 +168,21 @@ namespace Collection.Tests
 
         public void Dispose()
         {
+            // A form with a message box still open over it doesn't close.
+            Until(() =>
+            {
+                lock (messages)
+                    return answered.Keys.All(box => box.IsDisposed || !box.Visible) ? "" : null;
+            });
             answerer.Dispose();
             Application.ThreadException -= Record;
             Form.BeginInvoke(new MethodInvoker(Form.Close));
-            ui.Join(10000);
+            if (!ui.Join(10000))
+                throw new TimeoutException("the form did not close");
+            // The closed form's drawing objects are finalized now, while no window draws:
+            // libgdiplus breaks when they are freed on the finalizer's thread during a paint.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
     }
 }

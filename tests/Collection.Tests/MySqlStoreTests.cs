@@ -40,7 +40,7 @@ namespace Collection.Tests
                 Assert.Equal(new[] { "localhost", "root" }, new[] { driver["DataPath"], driver["DataUser"] });
 
                 Choose(driver, "wrong");
-                Assert.Contains("Access denied for user 'collection'", driver.Messages.Single());
+                Assert.Contains("Access denied for user 'collection'", Assert.Single(driver.Messages));
                 Assert.False(driver.Enabled("GetSource") || driver.Visible("TableField"));
 
                 Choose(driver, "collection");

@@ -19,6 +19,9 @@ namespace Collection.Tests
         /// <summary>How long an article takes to come.</summary>
         public int Delay;
 
+        /// <summary>How many articles were asked for.</summary>
+        public int Requested;
+
         public PageServer()
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
@@ -64,7 +67,10 @@ namespace Collection.Tests
             string page;
             string path = context.Request.Url.AbsolutePath;
             if (path.EndsWith(".html"))
+            {
+                Interlocked.Increment(ref Requested);
                 Thread.Sleep(Delay);
+            }
             if (!Pages.TryGetValue(path, out page))
                 context.Response.StatusCode = 404;
             byte[] body = Encoding.UTF8.GetBytes(page ?? "");

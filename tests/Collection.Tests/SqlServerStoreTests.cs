@@ -8,13 +8,18 @@ namespace Collection.Tests
 {
     public class SqlServerStoreTests
     {
-        /// <summary>A database folder of the test's own, with the database News and its table Article.</summary>
+        /// <summary>
+        /// A new database News with its table Article, in the stand-in's folder: the tests leave
+        /// its setting as it is, since changing the environment while other threads read it
+        /// corrupts memory.
+        /// </summary>
         private static string NewsDatabase()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "collection-sqlserver-" + Guid.NewGuid().ToString("N"));
+            string folder = Environment.GetEnvironmentVariable("COLLECTION_SQLSERVER_DATA") ?? FormDriver.Beside("SqlServer");
             Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("COLLECTION_SQLSERVER_DATA", folder);
             string file = Path.Combine(folder, "News.db");
+            SqliteConnection.ClearAllPools();
+            File.Delete(file);
             using (SqliteConnection connection = new SqliteConnection("Data Source=" + file))
             {
                 connection.Open();
@@ -40,7 +45,7 @@ namespace Collection.Tests
                 Assert.Equal(new[] { ".", "sa" }, new[] { driver["DataPath"], driver["DataUser"] });
 
                 Choose(driver, "Missing");
-                Assert.Equal("Cannot open database \"Missing\" requested by the login. The login failed.", driver.Messages.Single());
+                Assert.Equal(new[] { "Cannot open database \"Missing\" requested by the login. The login failed." }, driver.Messages);
                 Assert.False(driver.Enabled("GetSource") || driver.Visible("TableField"));
 
                 Choose(driver, "News");
