@@ -1,21 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
-using Microsoft.Data.Sqlite;
 using Xunit;
 
 namespace Collection.Tests
 {
     public class AccessStoreTests
     {
-        internal static string[] Columns(string file, string table)
+        private static string[] Columns(string file, string table)
         {
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + file + ";Mode=ReadOnly"))
-            {
-                connection.Open();
-                SqliteDataReader reader = new SqliteCommand("pragma table_info([" + table + "])", connection).ExecuteReader();
-                return Enumerable.Range(0, 100).TakeWhile(i => reader.Read()).Select(i => reader.GetString(1)).ToArray();
-            }
+            return CollectingTests.Rows(file, "pragma table_info([" + table + "])").Select(column => column[1]).ToArray();
         }
 
         /// <summary>The default database of a new rule, made by 测试连接.</summary>
@@ -47,12 +41,8 @@ namespace Collection.Tests
                 Assert.True(driver.Enabled("GetSource"));
                 Assert.Equal(new[] { "id", "Article_Title", "Article_Writer", "Article_Time", "Article_Content", "Import" }, Columns(file, "Article"));
 
-                using (SqliteConnection connection = new SqliteConnection("Data Source=" + file))
-                {
-                    connection.Open();
-                    new SqliteCommand("insert into Article(Article_Title) values('a')", connection).ExecuteNonQuery();
-                    Assert.Equal(1L, new SqliteCommand("select id from Article", connection).ExecuteScalar());
-                }
+                CollectingTests.Rows(file, "insert into Article(Article_Title) values('a')");
+                Assert.Equal(new[] { new[] { "1" } }, CollectingTests.Rows(file, "select id from Article"));
             }
         }
 

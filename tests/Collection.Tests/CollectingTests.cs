@@ -87,6 +87,7 @@ namespace Collection.Tests
             Assert.Equal(3, execute("select id from Article").Length);
         }
 
+        /// <summary>Runs SQL on an SQLite file, the stand-ins' format, and gives the rows as text.</summary>
         internal static string[][] Rows(string file, string sql)
         {
             using (SqliteConnection connection = new SqliteConnection("Data Source=" + file))

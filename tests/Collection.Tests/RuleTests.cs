@@ -26,7 +26,7 @@ namespace Collection.Tests
             return values;
         }
 
-        private static string[] Rules(FormDriver driver)
+        internal static string[] Rules(FormDriver driver)
         {
             return driver.On(() => driver.Control<ComboBox>("ConfigName").Items.Cast<object>().Select(item => item.ToString()).ToArray());
         }

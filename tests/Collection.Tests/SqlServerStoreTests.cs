@@ -20,11 +20,7 @@ namespace Collection.Tests
             string file = Path.Combine(folder, "News.db");
             SqliteConnection.ClearAllPools();
             File.Delete(file);
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + file))
-            {
-                connection.Open();
-                new SqliteCommand("create table Article(id integer primary key, Article_Title nvarchar(255), Article_Writer nvarchar(255), Article_Time nvarchar(50), Article_Content ntext)", connection).ExecuteNonQuery();
-            }
+            CollectingTests.Rows(file, "create table Article(id integer primary key, Article_Title nvarchar(255), Article_Writer nvarchar(255), Article_Time nvarchar(50), Article_Content ntext)");
             return file;
         }
 

@@ -1,6 +1,3 @@
-using System.Linq;
-using System.Windows.Forms;
-using Microsoft.Data.Sqlite;
 using Xunit;
 
 namespace Collection.Tests
@@ -10,25 +7,22 @@ namespace Collection.Tests
         [Fact]
         public void StartsWithRulesBoundAccessAndDefaultEncoding()
         {
-            using (SqliteConnection config = new SqliteConnection("Data Source=" + FormDriver.Beside("config.mdb")))
+            string config = FormDriver.Beside("config.mdb");
+            CollectingTests.Rows(config, "insert into config(ConfigName) values('启动规则')");
+            try
             {
-                config.Open();
-                new SqliteCommand("insert into config(ConfigName) values('启动规则')", config).ExecuteNonQuery();
-                try
+                using (FormDriver driver = new FormDriver())
                 {
-                    using (FormDriver driver = new FormDriver())
-                    {
-                        Assert.Equal("采集程序 V1.0", driver.On(() => driver.Form.Text));
-                        Assert.Contains("启动规则", driver.On(() => driver.Control<ComboBox>("ConfigName").Items.Cast<object>().Select(item => item.ToString()).ToArray()));
-                        Assert.Equal("Access", driver["DataConnType"]);
-                        Assert.Equal("Default", driver["BianMa"]);
-                        Assert.Empty(driver.Messages);
-                    }
+                    Assert.Equal("采集程序 V1.0", driver.On(() => driver.Form.Text));
+                    Assert.Contains("启动规则", RuleTests.Rules(driver));
+                    Assert.Equal("Access", driver["DataConnType"]);
+                    Assert.Equal("Default", driver["BianMa"]);
+                    Assert.Empty(driver.Messages);
                 }
-                finally
-                {
-                    new SqliteCommand("delete from config where ConfigName='启动规则'", config).ExecuteNonQuery();
-                }
+            }
+            finally
+            {
+                CollectingTests.Rows(config, "delete from config where ConfigName='启动规则'");
             }
         }
     }
