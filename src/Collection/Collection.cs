@@ -191,7 +191,7 @@ namespace Collection
                     {
                         if (Datalists.IndexOf("/", 0, 1) == -1)
                         {
-                            if (ListUrl.Text.LastIndexOf("/", ListUrl.Text.Length, 1) == -1)
+                            if (ListUrl.Text.LastIndexOf("/", ListUrl.Text.Length - 1, 1) == -1)
                             {
                                 Datalists = Datalists.Insert(0, ListUrl.Text + "/");
                             }

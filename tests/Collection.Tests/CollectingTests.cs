@@ -27,9 +27,9 @@ namespace Collection.Tests
         }
 
         /// <summary>提取源码, 提取列表 and 提取链接, as a user goes through them.</summary>
-        internal static void GetLinks(FormDriver driver, PageServer server)
+        internal static void GetLinks(FormDriver driver, PageServer server, string list = "/news")
         {
-            driver["ListUrl"] = server.Root + "/news";
+            driver["ListUrl"] = server.Root + list;
             driver.Click("GetSource");
             FormDriver.Until(() => driver.Enabled("GetList") && driver.Enabled("GetSource") ? "" : null);
             driver.Click("GetList");
@@ -123,6 +123,20 @@ namespace Collection.Tests
                 driver["WriteTime"] = "2026-12-14";
                 GetArticles(driver);
                 Assert.Equal(new[] { new[] { "编辑部", "2026-12-14" } }, Rows(file, "select distinct Article_Writer,Article_Time from Article"));
+            }
+        }
+
+        [Fact]
+        public void ListAddressEndingInSlashIsJoinedToRelativeLinksAsItIs()
+        {
+            using (PageServer server = PageServer.News())
+            using (FormDriver driver = new FormDriver())
+            {
+                server.Pages["/news/"] = server.Pages["/news"];
+                AccessStoreTests.CreateDefaultDatabase(driver, "斜杠");
+                SetMarkers(driver);
+                GetLinks(driver, server, "/news/");
+                Assert.Equal(server.Root + "/news/a.html", driver["lists"].Split('\n')[0]);
             }
         }
 
