@@ -1,4 +1,5 @@
 using System;
+using System.Data.Common;
 using System.IO;
 using System.Linq;
 using Microsoft.Data.Sqlite;
@@ -93,10 +94,15 @@ namespace Collection.Tests
             using (SqliteConnection connection = new SqliteConnection("Data Source=" + file))
             {
                 connection.Open();
-                SqliteDataReader reader = new SqliteCommand(sql, connection).ExecuteReader();
-                return Enumerable.Range(0, 1000).TakeWhile(i => reader.Read())
-                    .Select(i => Enumerable.Range(0, reader.FieldCount).Select(c => reader[c].ToString()).ToArray()).ToArray();
+                return Rows(new SqliteCommand(sql, connection).ExecuteReader());
             }
+        }
+
+        /// <summary>A reader's rows as text, for the stand-ins' files and MySQL alike.</summary>
+        internal static string[][] Rows(DbDataReader reader)
+        {
+            return Enumerable.Range(0, 1000).TakeWhile(i => reader.Read())
+                .Select(i => Enumerable.Range(0, reader.FieldCount).Select(c => reader[c].ToString()).ToArray()).ToArray();
         }
 
         [Fact]

@@ -16,9 +16,7 @@ namespace Collection.Tests
             using (MySqlConnection connection = new MySqlConnection(Server))
             {
                 connection.Open();
-                MySqlDataReader reader = new MySqlCommand(sql, connection).ExecuteReader();
-                return Enumerable.Range(0, 1000).TakeWhile(i => reader.Read())
-                    .Select(i => Enumerable.Range(0, reader.FieldCount).Select(c => reader[c].ToString()).ToArray()).ToArray();
+                return CollectingTests.Rows(new MySqlCommand(sql, connection).ExecuteReader());
             }
         }
 
