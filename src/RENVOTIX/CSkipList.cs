@@ -89,26 +89,32 @@ namespace RENVOTIX
             // list, so it is a valid predecessor at every level.
             var node = this.m_oHeader;
             var obj = (T)oNode.m_oX;
+            int rank = 0;
             // Holds one slot per level of the header. After the descent, vect[i] is the last node
-            // at level i whose key is below the new key.
+            // at level i whose key is below the new key, and ranks[i] is its rank.
             CSkipListNode<T, U>[] alt = new CSkipListNode<T, U>[this.m_oHeader.m_oForward.Length];
             var vect = alt;
+            int[] ranks = new int[alt.Length];
             // The search goes from the top level down. Each level starts where the level above
             // stopped, so only a few nodes are passed at each level.
             for (var i = this.m_oHeader.m_oForward.Length - 1; i >= 0; i--) {
                 while (node.m_oForward[i] != null && this.Comparer.Compare((T)node.m_oForward[i].m_oX, obj) < 0) {
+                    rank += (int)node.m_oWidth[i];
                     node = node.m_oForward[i];
                 }
                 // This is recorded before moving down a level. Only vect[0] is used for linking,
                 // and _InsertAfter finds the higher predecessors by walking backwards.
                 vect[i] = node;
+                ranks[i] = rank;
             }
 
             // After the descent, node is the last node with a key below the new one. Its level-0
             // successor is the only place where an equal key can be. An equal key means the insert
             // is skipped and null is returned.
             if (node.m_oForward[0] == null || this.Comparer.Compare((T)node.m_oForward[0].m_oX, obj) != 0) {
+                oNode.m_dwRank = rank;
                 _InsertAfter(vect[0], oNode);
+                _Widen(vect, ranks, rank, oNode);
                 // Brings the header's level count back in line with the levels that actually hold
                 // nodes.
                 _Fix(this.m_dwHeight);
@@ -131,6 +137,7 @@ namespace RENVOTIX
             int rank = 0;
             CSkipListNode<T, U>[] alt = new CSkipListNode<T, U>[this.m_oHeader.m_oForward.Length];
             var vect = alt;
+            int[] ranks = new int[alt.Length];
             for (var i = this.m_oHeader.m_oForward.Length - 1; i >= 0; i--) {
                 while (node.m_oForward[i] != null && this.Comparer.Compare((T)node.m_oForward[i].m_oX, oKey) < 0) {
                     // Width i is the number of level-0 steps that this level-i link covers. Adding
@@ -139,6 +146,7 @@ namespace RENVOTIX
                     node = node.m_oForward[i];
                 }
                 vect[i] = node;
+                ranks[i] = rank;
             }
             // The key is absent when the successor is null, when the list is empty, or when the
             // successor holds a different key.
@@ -146,6 +154,7 @@ namespace RENVOTIX
                 // The rank found by the search is stored in the new node.
                 var oNewNode = new CSkipListNode<T, U>(oKey, oValue, rank);
                 this._InsertAfter(vect[0], oNewNode);
+                _Widen(vect, ranks, rank, oNewNode);
                 _Fix(m_dwHeight);
                 this.Count++;
                 return new KeyValuePair<CSkipListNode<T, U>, bool>(oNewNode, true);
@@ -188,6 +197,24 @@ namespace RENVOTIX
                     oPrevNode.m_oForward[i] = oNewNode;
                 }
             }
+        }
+
+        /// <summary>
+        /// After oNewNode is linked behind the predecessors vect, whose ranks are ranks: splits the
+        /// width of each link that now ends at oNewNode, widens by one each link that passes over
+        /// it, and moves every later node one rank up.
+        /// </summary>
+        private void _Widen(CSkipListNode<T, U>[] vect, int[] ranks, int dwRank, CSkipListNode<T, U> oNewNode) {
+            for (int i = 0; i < vect.Length; i++) {
+                if (i < oNewNode.m_oForward.Length && vect[i].m_oForward[i] == oNewNode) {
+                    if (oNewNode.m_oForward[i] != null)
+                        oNewNode.m_oWidth[i] = vect[i].m_oWidth[i] + (ulong)ranks[i] - (ulong)dwRank;
+                    vect[i].m_oWidth[i] = (ulong)(dwRank + 1 - ranks[i]);
+                } else if (vect[i].m_oForward[i] != null)
+                    vect[i].m_oWidth[i]++;
+            }
+            for (var p = oNewNode.m_oForward[0]; p != null; p = p.m_oForward[0])
+                p.m_dwRank++;
         }
 
         /// <summary>
@@ -353,21 +380,27 @@ namespace RENVOTIX
             // returned.
             if (node.m_oForward[0] != null && this.Comparer.Compare((T)node.m_oForward[0].m_oX, oKey) == 0) {
                 CSkipListNode<T, U> t = null;
+                CSkipListNode<T, U> removed = node.m_oForward[0];
                 // Goes from the top level down. Levels where the predecessor links to the removed
-                // node are unlinked and their width shrinks by one.
+                // node are unlinked and take over its width, less one; links that pass over it
+                // shrink by one.
                 for (var i = this.m_dwHeight; i >= 0; i--) {
-                    if (vect[i].m_oForward[i] == node.m_oForward[0]) {
-                        vect[i].m_dwRank += (int)(vect[i].m_oWidth[i] - 1);
-                        vect[i].m_oWidth[i] = node.m_oWidth[i] - 1;
-                        // The link skips over the removed node. At the last node, the next link is
-                        // null.
-                        t = vect[i].m_oForward[i] != null ? vect[i].m_oForward[i].m_oForward[i] : vect[i].m_oForward[i];
+                    if (vect[i].m_oForward[i] == removed) {
+                        vect[i].m_oWidth[i] = vect[i].m_oWidth[i] + removed.m_oWidth[i] - 1;
+                        // The link skips over the removed node, and its successor points back at
+                        // the predecessor. At the last node, the next link is null.
+                        t = removed.m_oForward[i];
                         vect[i].m_oForward[i] = t;
-                    } else if (t != null && t.m_oForward != null && t.m_oForward[i] == node.m_oForward[0]) {
-                        t.m_dwRank += (int)(t.m_oWidth[i] - 1);
-                        t.m_oWidth[i] = node.m_oWidth[i] - 1;
+                        if (t != null)
+                            t.m_oBackward[i] = vect[i];
+                    } else if (vect[i].m_oForward[i] != null) {
+                        vect[i].m_oWidth[i]--;
                     }
                 }
+                if (this.m_oTail == removed)
+                    this.m_oTail = vect[0] == this.m_oHeader ? null : vect[0];
+                for (var p = vect[0].m_oForward[0]; p != null; p = p.m_oForward[0])
+                    p.m_dwRank--;
                 // Removing the only tall node can leave the top levels empty, and this brings the
                 // height back down.
                 _Fix(m_dwHeight);
@@ -394,17 +427,22 @@ namespace RENVOTIX
             }
             if (node.m_oForward[0] != null && this.Comparer.Compare((T)node.m_oForward[0].m_oX, (T)oNode.m_oX) == 0) {
                 CSkipListNode<T, U> t = null;
+                CSkipListNode<T, U> removed = node.m_oForward[0];
                 for (var i = this.m_dwHeight; i >= 0; i--) {
-                    if (vect[i].m_oForward[i] == node.m_oForward[0]) {
-                        vect[i].m_dwRank += (int)(vect[i].m_oWidth[i] - 1);
-                        vect[i].m_oWidth[i] = node.m_oWidth[i] - 1;
-                        t = vect[i].m_oForward[i] != null ? vect[i].m_oForward[i].m_oForward[i] : vect[i].m_oForward[i];
+                    if (vect[i].m_oForward[i] == removed) {
+                        vect[i].m_oWidth[i] = vect[i].m_oWidth[i] + removed.m_oWidth[i] - 1;
+                        t = removed.m_oForward[i];
                         vect[i].m_oForward[i] = t;
-                    } else if (t != null && t.m_oForward != null && t.m_oForward[i] == node.m_oForward[0]) {
-                        t.m_dwRank += (int)(t.m_oWidth[i] - 1);
-                        t.m_oWidth[i] = node.m_oWidth[i] - 1;
+                        if (t != null)
+                            t.m_oBackward[i] = vect[i];
+                    } else if (vect[i].m_oForward[i] != null) {
+                        vect[i].m_oWidth[i]--;
                     }
                 }
+                if (this.m_oTail == removed)
+                    this.m_oTail = vect[0] == this.m_oHeader ? null : vect[0];
+                for (var p = vect[0].m_oForward[0]; p != null; p = p.m_oForward[0])
+                    p.m_dwRank--;
                 _Fix(m_dwHeight);
                 this.Count--;
                 return true;
@@ -419,9 +457,12 @@ namespace RENVOTIX
         /// <param name="key">The unique key to be added to the <see cref="T:RENVOTIX.CSkipList`2"/>.</param>
         /// <param name="value">The value associated with the key to be added to the
         /// <see cref="T:RENVOTIX.CSkipList`2"/>.</param>
+        /// <exception cref="ArgumentException">An element with the same key already exists.</exception>
         public void Add(T key, U value) {
-            // A duplicate key is ignored without any error, and the stored value stays unchanged.
-            this.InsertIfNotExist(key, value);
+            // A duplicate key is refused, as the dictionary contract requires, and the stored value
+            // stays unchanged.
+            if (!this.InsertIfNotExist(key, value).Value)
+                throw new ArgumentException($"CSkipList.Add({key}) error: the key already exists");
         }
 
         /// <summary>
@@ -458,7 +499,7 @@ namespace RENVOTIX
         /// </summary>
         /// <returns>The element with the specified key.</returns>
         /// <param name="key">The key of the element to get or set.</param>
-        /// <exception cref="KeyNotFoundException"><paramref name="key"/> does not exist in the collection.</exception>
+        /// <exception cref="KeyNotFoundException">The property is read and <paramref name="key"/> does not exist in the collection.</exception>
         public U this[T key] {
             // Throws instead of returning default when the key is missing.
             get {
@@ -468,11 +509,9 @@ namespace RENVOTIX
                     throw new KeyNotFoundException($"CSkipList.this[{key}] error");
                 return value = (U)(pNode.m_oY);
             }
-            // Only existing keys can be set. The node is removed and a new one is inserted, so
-            // node references held from earlier no longer refer to the stored pair.
+            // A missing key is added. An existing key's node is removed and a new one is inserted,
+            // so node references held from earlier no longer refer to the stored pair.
             set {
-                if (this.TryGet(key, out _) == null)
-                    throw new KeyNotFoundException($"CSkipList.this[{key}] error");
                 this.Remove(key);
                 this.InsertIfNotExist(key, value);
             }
@@ -533,7 +572,7 @@ namespace RENVOTIX
             return this.Remove(item.Key);
         }
 
-        public bool IsReadOnly => true;
+        public bool IsReadOnly => false;
         #endregion
 
         #region IEnumerable implementation
@@ -666,7 +705,7 @@ namespace RENVOTIX
 
             public bool IsReadOnly {
                 get {
-                    return false;
+                    return true;
                 }
             }
 
@@ -717,7 +756,7 @@ namespace RENVOTIX
 
             public bool IsReadOnly {
                 get {
-                    return false;
+                    return true;
                 }
             }
 
