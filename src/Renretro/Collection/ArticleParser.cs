@@ -34,9 +34,9 @@ namespace Renretro.Collection
             source = Regex.Replace(source, "<p[^>]*>", "", RegexOptions.IgnoreCase);
             source = Regex.Replace(source, "</p>", "", RegexOptions.IgnoreCase);
 
-            // The match is greedy, so it removes everything from the first watermark span through
-            // the last </span> in the body, including content in between.
-            source = Regex.Replace(source, "<span class=\"watermark\"[\\s\\S]*</span>|<span class=watermark[\\s\\S]*</span>", "", RegexOptions.IgnoreCase);
+            // The match is lazy, so each watermark span is removed up to its own </span> and the
+            // text after it stays.
+            source = Regex.Replace(source, "<span class=\"watermark\"[\\s\\S]*?</span>|<span class=watermark[\\s\\S]*?</span>", "", RegexOptions.IgnoreCase);
 
             // Runs after tag stripping, so it also rewrites the brand word where it appeared
             // inside removed link text.

@@ -65,10 +65,13 @@ namespace Renretro.Collection
 
         /// <summary>
         /// Runs on a ThreadPool thread, so the store must accept calls from several threads. Unlike
-        /// SaveWebPage, it saves even when title or content is empty.
+        /// SaveWebPage, it saves even when title or content is empty. A page that fails to download,
+        /// parse or store is skipped: an exception left to a pool thread would end the process.
         /// </summary>
         private void GetArticle(object url)
         {
+            try
+            {
             WebPage webPage = HtmlDownloader.GetWebPage((Uri)url);
 
             ArticleParser articleParser = new ArticleParser();
@@ -77,6 +80,10 @@ namespace Renretro.Collection
 
             Article article = articleParser.ParsePage(webPage);
             this.ArticleAccessor.SaveArticle(article);
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 }
