@@ -76,7 +76,9 @@ namespace Collection
             }
             else
             {
-                Urladdress = ListUrl.Text.Substring(0, ListUrl.Text.IndexOf("/", ListUrl.Text.IndexOf(".")));
+                // A bare site address, with no "/" after its host, is the site's address itself.
+                int slash = ListUrl.Text.IndexOf("/", ListUrl.Text.IndexOf("."));
+                Urladdress = slash == -1 ? ListUrl.Text : ListUrl.Text.Substring(0, slash);
                 GetSource.Enabled = false;
                 // The download runs on its own thread so the form stays responsive. GetSource is
                 // disabled until the finally block in getHtml turns it back on.
@@ -242,7 +244,10 @@ namespace Collection
             OleDbConnection accconn = null;
             OleDbCommand cmdsql = null;
             string sql = "";
+            bool opened = false;
             this.Invoke((MethodInvoker)delegate {
+            try
+            {
             if (DataConnType.SelectedItem.Equals("SqlServer"))
             {
                 string connstr = "data source=" + DataPath.Text + ";database=" + DBName.Text + ";user id=" + DataUser.Text + ";pwd=" + DataPass.Text;
@@ -266,11 +271,22 @@ namespace Collection
                 accconn = new OleDbConnection(accConn);
                 accconn.Open();
             }
+            opened = true;
+            }
+            catch (Exception ex)
+            {
+                // The store can't be opened (server unreachable, wrong user or password): the run
+                // ends here, and 提取文章 can be clicked again.
+                MessageBox.Show(ex.Message);
+                GetArticle.Enabled = true;
+            }
 
             // The bar advances by one per link in finally, so its maximum equals the number of
             // links.
             this.CollectionBar.Maximum = list.Count;
             });
+            if (!opened)
+                return;
             bool TitlIsNull = true;
             bool WriIsNull = true;
             // An empty WriteTime box means the time is taken from each page, and the box shows the
@@ -324,7 +340,8 @@ namespace Collection
                     bool okName = true;
                     // A missing start or end marker is logged and leaves the field empty, but the
                     // row is still stored. Title and content are always checked, while author and
-                    // time are checked only when both of their markers are filled.
+                    // time are checked only when both of their markers are filled. Each field ends
+                    // at the first end marker after its start marker.
                     if (Content.IndexOf(TitleStart.Text) == -1)
                     {
                         ErrText.Text += str + "-->没有找到标题开始源码\n";
@@ -338,7 +355,7 @@ namespace Collection
 
                     }
                     if (okName)
-                        DataTitle = Content.Substring(Content.IndexOf(TitleStart.Text) + TitleStart.Text.Length, Content.IndexOf(TitleEnd.Text) - (Content.IndexOf(TitleStart.Text) + TitleStart.Text.Length));
+                        DataTitle = Content.Substring(Content.IndexOf(TitleStart.Text) + TitleStart.Text.Length, Content.IndexOf(TitleEnd.Text, Content.IndexOf(TitleStart.Text) + TitleStart.Text.Length) - (Content.IndexOf(TitleStart.Text) + TitleStart.Text.Length));
                     okName = true;
                     if (!WriterStart.Text.Equals("") && !WriterEnd.Text.Equals(""))
                     {
@@ -353,7 +370,7 @@ namespace Collection
                             okName = false;
                         }
                         if (okName)
-                            DataWriter = Content.Substring(Content.IndexOf(WriterStart.Text) + WriterStart.Text.Length, Content.IndexOf(WriterEnd.Text) - (Content.IndexOf(WriterStart.Text) + WriterStart.Text.Length));
+                            DataWriter = Content.Substring(Content.IndexOf(WriterStart.Text) + WriterStart.Text.Length, Content.IndexOf(WriterEnd.Text, Content.IndexOf(WriterStart.Text) + WriterStart.Text.Length) - (Content.IndexOf(WriterStart.Text) + WriterStart.Text.Length));
 
                     }
                     okName = true;
@@ -370,7 +387,7 @@ namespace Collection
                             okName = false;
                         }
                         if (okName)
-                            DataTime = ReplaceSpaces(Content.Substring(Content.IndexOf(TimeStart.Text) + TimeStart.Text.Length, Content.IndexOf(TimeEnd.Text) - (Content.IndexOf(TimeStart.Text) + TimeStart.Text.Length)));
+                            DataTime = ReplaceSpaces(Content.Substring(Content.IndexOf(TimeStart.Text) + TimeStart.Text.Length, Content.IndexOf(TimeEnd.Text, Content.IndexOf(TimeStart.Text) + TimeStart.Text.Length) - (Content.IndexOf(TimeStart.Text) + TimeStart.Text.Length)));
 
                     }
                     okName = true;
@@ -385,7 +402,7 @@ namespace Collection
                         okName = false;
                     }
                     if (okName)
-                        DataContent = Content.Substring(Content.IndexOf(ContentStart.Text) + ContentStart.Text.Length, Content.IndexOf(ContentEnd.Text) - (Content.IndexOf(ContentStart.Text) + ContentStart.Text.Length));
+                        DataContent = Content.Substring(Content.IndexOf(ContentStart.Text) + ContentStart.Text.Length, Content.IndexOf(ContentEnd.Text, Content.IndexOf(ContentStart.Text) + ContentStart.Text.Length) - (Content.IndexOf(ContentStart.Text) + ContentStart.Text.Length));
 
                     // columnArr and valueArr are filled in step, so index i of one always matches
                     // index i of the other. The insert relies on this pairing for its
@@ -571,8 +588,8 @@ namespace Collection
                 });
             }
 
-            // The connections are closed only after the loop ends normally. An exception while
-            // opening one above escapes the thread before this point.
+            // The connections are closed only after the loop ends normally. A store that can't be
+            // opened ends the run above, before any is open.
             this.Invoke((MethodInvoker)delegate {
             if (Mysqlconn != null)
                 Mysqlconn.Close();

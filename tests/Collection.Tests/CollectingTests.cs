@@ -133,16 +133,21 @@ namespace Collection.Tests
         }
 
         [Fact]
-        public void ListAddressEndingInSlashIsJoinedToRelativeLinksAsItIs()
+        public void ListAddressEndingInSlashOrWithoutPathIsJoinedToLinks()
         {
             using (PageServer server = PageServer.News())
             using (FormDriver driver = new FormDriver())
             {
                 server.Pages["/news/"] = server.Pages["/news"];
+                server.Pages["/"] = server.Pages["/news"];
                 AccessStoreTests.CreateDefaultDatabase(driver, "斜杠");
                 SetMarkers(driver);
                 GetLinks(driver, server, "/news/");
                 Assert.Equal(server.Root + "/news/a.html", driver["lists"].Split('\n')[0]);
+
+                GetLinks(driver, server, "");
+                Assert.Equal(new[] { server.Root + "/a.html", server.Root + "/news/b.html", server.Root + "/news/c.html" },
+                    driver["lists"].Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
             }
         }
 

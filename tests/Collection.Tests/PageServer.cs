@@ -33,13 +33,16 @@ namespace Collection.Tests
             new Thread(Serve) { IsBackground = true }.Start();
         }
 
-        /// <summary>A list page linking three articles: relative, by /path and absolute; the last has no author.</summary>
+        /// <summary>
+        /// A list page linking three articles: relative, by /path and absolute; the first opens with a block
+        /// that ends as its content does, the last has no author.
+        /// </summary>
         public static PageServer News()
         {
             PageServer server = new PageServer();
             server.Pages["/news"] = "<html><div id=\"list\"><a href=\"a.html\">一</a> <a href=\"/news/b.html\">二</a> <a href=\""
                 + server.Root + "/news/c.html\">三</a></div></html>";
-            server.Pages["/news/a.html"] = "<h1>标题一</h1><i>作者甲</i><b>2026-01-01 10:00</b><div class=\"c\">内容一</div>";
+            server.Pages["/news/a.html"] = "<div>导航</div><h1>标题一</h1><i>作者甲</i><b>2026-01-01 10:00</b><div class=\"c\">内容一</div>";
             server.Pages["/news/b.html"] = "<h1>标题二</h1><i>作者乙</i><b>2026-01-02 11:00</b><div class=\"c\">内容二</div>";
             server.Pages["/news/c.html"] = "<h1>标题三</h1><b>2026-01-03 12:00</b><div class=\"c\">内容三</div>";
             return server;

@@ -59,6 +59,12 @@ namespace Collection.Tests
             {
                 Choose(driver, "News");
                 CollectingTests.CollectsRepeatsAndFillsEmptyContent(driver, server, sql => CollectingTests.Rows(file, sql));
+
+                driver["DBName"] = "Missing";
+                driver.Click("GetArticle");
+                driver.WaitFor("Cannot open database \"Missing\" requested by the login. The login failed.");
+                FormDriver.Until(() => driver.Enabled("GetArticle") ? "" : null);
+                Assert.Equal(3, driver.Messages.Count(text => text == "采集完成!"));
             }
         }
     }
