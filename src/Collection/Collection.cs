@@ -306,6 +306,8 @@ namespace Collection
             else
                 this.Invoke((MethodInvoker)delegate { Writer.Enabled = false; });
 
+            try
+            {
             foreach (string str in list)
             {
                 string strUrl = str.ToString();
@@ -420,10 +422,10 @@ namespace Collection
                             valueArr.Add(DataTime);
                         }
                     }
-                    else
+                    else if (!TableTime.Text.Equals(""))
                     {
-                        // A fixed time from the box is written to TableTime even when TableTime is
-                        // empty.
+                        // A fixed time from the box is written to TableTime, where a field is
+                        // named for it.
                         columnArr.Add(TableTime.Text);
                         valueArr.Add(WriteTime.Text);
                     }
@@ -435,7 +437,7 @@ namespace Collection
                             valueArr.Add(DataWriter);
                         }
                     }
-                    else
+                    else if (!TableWriter.Text.Equals(""))
                     {
                         columnArr.Add(TableWriter.Text);
                         valueArr.Add(Writer.Text);
@@ -587,16 +589,19 @@ namespace Collection
                 }
                 });
             }
-
-            // The connections are closed only after the loop ends normally. A store that can't be
-            // opened ends the run above, before any is open.
+            }
+            finally
+            {
+                // The connections are closed when the loop ends, and also when 停止采集 aborts
+                // the thread, so the store isn't left open or locked.
+                if (Mysqlconn != null)
+                    Mysqlconn.Close();
+                if (sqlconn != null)
+                    sqlconn.Close();
+                if (accconn != null)
+                    accconn.Close();
+            }
             this.Invoke((MethodInvoker)delegate {
-            if (Mysqlconn != null)
-                Mysqlconn.Close();
-            if (sqlconn != null)
-                sqlconn.Close();
-            if (accconn != null)
-                accconn.Close();
             GetArticle.Enabled = true;
             GetSource.Enabled = true;
             GetList.Enabled = true;
@@ -1470,7 +1475,7 @@ namespace Collection
                 // The worker is aborted once, then joined every 20 ms until it has ended: under
                 // Mono a second Abort, while the worker still shows the first one's message box,
                 // corrupts memory. The catch swallows errors, which includes a click before any
-                // run has started and threadGetHtml is still null.
+                // run has started and threadGetHtml is still null, and gives the button back.
                 threadGetHtml.Abort();
                 while (threadGetHtml.IsAlive)
                 {
@@ -1482,6 +1487,8 @@ namespace Collection
             }
             catch (Exception)
             {
+                this.StopGet.Text = "停止采集";
+                StopGet.Enabled = true;
             }
         }
 
