@@ -76,8 +76,10 @@ namespace Collection
             }
             else
             {
-                // A bare site address, with no "/" after its host, is the site's address itself.
-                int slash = ListUrl.Text.IndexOf("/", ListUrl.Text.IndexOf("."));
+                // The host ends at the first "/" after its first dot, or after "//" for a host
+                // with no dot. A bare site address, with no "/" after its host, is the site's
+                // address itself.
+                int slash = ListUrl.Text.IndexOf("/", ListUrl.Text.IndexOf(".") == -1 ? ListUrl.Text.IndexOf("//") + 2 : ListUrl.Text.IndexOf("."));
                 Urladdress = slash == -1 ? ListUrl.Text : ListUrl.Text.Substring(0, slash);
                 GetSource.Enabled = false;
                 // The download runs on its own thread so the form stays responsive. GetSource is

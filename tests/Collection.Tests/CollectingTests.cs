@@ -28,9 +28,9 @@ namespace Collection.Tests
         }
 
         /// <summary>提取源码, 提取列表 and 提取链接, as a user goes through them.</summary>
-        internal static void GetLinks(FormDriver driver, PageServer server, string list = "/news")
+        internal static void GetLinks(FormDriver driver, PageServer server, string list = "/news", string root = null)
         {
-            driver["ListUrl"] = server.Root + list;
+            driver["ListUrl"] = (root ?? server.Root) + list;
             driver.Click("GetSource");
             FormDriver.Until(() => driver.Enabled("GetList") && driver.Enabled("GetSource") ? "" : null);
             driver.Click("GetList");
@@ -133,7 +133,7 @@ namespace Collection.Tests
         }
 
         [Fact]
-        public void ListAddressEndingInSlashOrWithoutPathIsJoinedToLinks()
+        public void ListAddressEndingInSlashWithoutPathOrDotIsJoinedToLinks()
         {
             using (PageServer server = PageServer.News())
             using (FormDriver driver = new FormDriver())
@@ -148,6 +148,10 @@ namespace Collection.Tests
                 GetLinks(driver, server, "");
                 Assert.Equal(new[] { server.Root + "/a.html", server.Root + "/news/b.html", server.Root + "/news/c.html" },
                     driver["lists"].Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+
+                string localhost = server.Root.Replace("127.0.0.1", "localhost");
+                GetLinks(driver, server, "/news/", localhost);
+                Assert.Equal(localhost + "/news/b.html", driver["lists"].Split('\n')[1]);
             }
         }
 

@@ -29,6 +29,7 @@ namespace Collection.Tests
             Root = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             listener.Prefixes.Add(Root + "/");
+            listener.Prefixes.Add(Root.Replace("127.0.0.1", "localhost") + "/");
             listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
         }
