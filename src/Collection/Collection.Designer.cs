@@ -931,7 +931,7 @@ namespace Collection
             this.Name = "Collection";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "采集程序 V1.0";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.Collection_Load);
             this.TableField.ResumeLayout(false);
             this.TableField.PerformLayout();
             this.ResumeLayout(false);

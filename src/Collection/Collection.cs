@@ -29,7 +29,7 @@ namespace Collection
         /// <summary>
         /// 线程
         /// </summary>
-        private Thread threadGetHtml;
+        private Thread threadGetCHtml;
         /// <summary>
         /// 列表页所在站点地址
         /// </summary>
@@ -51,7 +51,7 @@ namespace Collection
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Form1_Load(object sender, EventArgs e)
+        private void Collection_Load(object sender, EventArgs e)
         {
             // Cross-thread checks are turned off because getHtml and getCHtml run on worker
             // threads and read controls there. They hand their writes to the form's thread with
@@ -186,32 +186,32 @@ namespace Collection
                     // UrlStart "href=\"" and UrlEnd "\"", the text "<a href=\"a.html\">" yields
                     // "a.html". If UrlEnd is missing after a start, the length is negative and
                     // Substring throws, which stops the whole extraction.
-                    string Datalists = Datalist.Substring(Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length, Datalist.IndexOf(UrlEnd.Text, Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length) - (Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length));
+                    string DataUrl = Datalist.Substring(Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length, Datalist.IndexOf(UrlEnd.Text, Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length) - (Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length));
                     // Drops everything up to the end of the start marker just used, so the next
                     // pass finds the following link. Without this step the loop would find the
                     // same start marker forever.
                     Datalist = Datalist.Substring(Datalist.IndexOf(UrlStart.Text) + UrlStart.Text.Length);
-                    if (Datalists.IndexOf("http://") == -1)
+                    if (DataUrl.IndexOf("http://") == -1)
                     {
-                        if (Datalists.IndexOf("/", 0, 1) == -1)
+                        if (DataUrl.IndexOf("/", 0, 1) == -1)
                         {
                             if (ListUrl.Text.LastIndexOf("/", ListUrl.Text.Length - 1, 1) == -1)
                             {
-                                Datalists = Datalists.Insert(0, ListUrl.Text + "/");
+                                DataUrl = DataUrl.Insert(0, ListUrl.Text + "/");
                             }
                             else
                             {
-                                Datalists = Datalists.Insert(0, ListUrl.Text);
+                                DataUrl = DataUrl.Insert(0, ListUrl.Text);
 
                             }
                         }
                         else
                         {
-                            Datalists = Datalists.Insert(0, Urladdress);
+                            DataUrl = DataUrl.Insert(0, Urladdress);
                         }
                     }
 
-                    list.Add(Datalists);
+                    list.Add(DataUrl);
                 }
                 lists.Text = "";
                 foreach (string str in list)
@@ -242,7 +242,7 @@ namespace Collection
             SqlConnection sqlconn = null;
             SqlCommand sqlcom = null;
             MySqlConnection Mysqlconn = null;
-            MySqlCommand Myconn = null;
+            MySqlCommand Mysqlcom = null;
             OleDbConnection accconn = null;
             OleDbCommand cmdsql = null;
             string sql = "";
@@ -289,21 +289,21 @@ namespace Collection
             });
             if (!opened)
                 return;
-            bool TitlIsNull = true;
-            bool WriIsNull = true;
+            bool FixedTime = true;
+            bool FixedWriter = true;
             // An empty WriteTime box means the time is taken from each page, and the box shows the
             // last value. A filled box is a fixed value written for every article and is locked
-            // for the run. TitlIsNull holds this choice despite its name.
+            // for the run.
             if (WriteTime.Text.Equals(""))
             {
-                TitlIsNull = false;
+                FixedTime = false;
             }
             else this.Invoke((MethodInvoker)delegate { WriteTime.Enabled = false; });
             // The same rule applies to the author: an empty Writer box takes the author from each
             // page, and a filled one is written for every row.
             if (Writer.Text.Equals(""))
             {
-                WriIsNull = false;
+                FixedWriter = false;
             }
             else
                 this.Invoke((MethodInvoker)delegate { Writer.Enabled = false; });
@@ -341,7 +341,7 @@ namespace Collection
                     ArrayList valueArr = new ArrayList();
                     string Columns = "";
                     string values = "";
-                    bool okName = true;
+                    bool found = true;
                     // A missing start or end marker is logged and leaves the field empty, but the
                     // row is still stored. Title and content are always checked, while author and
                     // time are checked only when both of their markers are filled. Each field ends
@@ -349,63 +349,63 @@ namespace Collection
                     if (Content.IndexOf(TitleStart.Text) == -1)
                     {
                         ErrText.Text += str + "-->没有找到标题开始源码\n";
-                        okName = false;
+                        found = false;
 
                     }
                     if (Content.IndexOf(TitleEnd.Text) == -1)
                     {
                         ErrText.Text += str + "-->没有找到标题结束源码\n";
-                        okName = false;
+                        found = false;
 
                     }
-                    if (okName)
+                    if (found)
                         DataTitle = Content.Substring(Content.IndexOf(TitleStart.Text) + TitleStart.Text.Length, Content.IndexOf(TitleEnd.Text, Content.IndexOf(TitleStart.Text) + TitleStart.Text.Length) - (Content.IndexOf(TitleStart.Text) + TitleStart.Text.Length));
-                    okName = true;
+                    found = true;
                     if (!WriterStart.Text.Equals("") && !WriterEnd.Text.Equals(""))
                     {
                         if (Content.IndexOf(WriterStart.Text) == -1)
                         {
                             ErrText.Text += str + "-->没有找到作者开始源码\n";
-                            okName = false;
+                            found = false;
                         }
                         if (Content.IndexOf(WriterEnd.Text) == -1)
                         {
                             ErrText.Text += str + "-->没有找到作者结束源码\n";
-                            okName = false;
+                            found = false;
                         }
-                        if (okName)
+                        if (found)
                             DataWriter = Content.Substring(Content.IndexOf(WriterStart.Text) + WriterStart.Text.Length, Content.IndexOf(WriterEnd.Text, Content.IndexOf(WriterStart.Text) + WriterStart.Text.Length) - (Content.IndexOf(WriterStart.Text) + WriterStart.Text.Length));
 
                     }
-                    okName = true;
+                    found = true;
                     if (!TimeStart.Text.Equals("") && !TimeEnd.Text.Equals(""))
                     {
                         if (Content.IndexOf(TimeStart.Text) == -1)
                         {
                             ErrText.Text += str + "-->没有找到时间开始源码\n";
-                            okName = false;
+                            found = false;
                         }
                         if (Content.IndexOf(TimeEnd.Text) == -1)
                         {
                             ErrText.Text += str + "-->没有找到时间结束源码\n";
-                            okName = false;
+                            found = false;
                         }
-                        if (okName)
+                        if (found)
                             DataTime = ReplaceSpaces(Content.Substring(Content.IndexOf(TimeStart.Text) + TimeStart.Text.Length, Content.IndexOf(TimeEnd.Text, Content.IndexOf(TimeStart.Text) + TimeStart.Text.Length) - (Content.IndexOf(TimeStart.Text) + TimeStart.Text.Length)));
 
                     }
-                    okName = true;
+                    found = true;
                     if (Content.IndexOf(ContentStart.Text) == -1)
                     {
                         ErrText.Text += str + "-->没有找到内容开始源码\n";
-                        okName = false;
+                        found = false;
                     }
                     if (Content.IndexOf(ContentEnd.Text) == -1)
                     {
                         ErrText.Text += str + "-->没有找到内容结束源码\n";
-                        okName = false;
+                        found = false;
                     }
-                    if (okName)
+                    if (found)
                         DataContent = Content.Substring(Content.IndexOf(ContentStart.Text) + ContentStart.Text.Length, Content.IndexOf(ContentEnd.Text, Content.IndexOf(ContentStart.Text) + ContentStart.Text.Length) - (Content.IndexOf(ContentStart.Text) + ContentStart.Text.Length));
 
                     // columnArr and valueArr are filled in step, so index i of one always matches
@@ -416,7 +416,7 @@ namespace Collection
                         columnArr.Add(TableTitle.Text);
                         valueArr.Add(DataTitle);
                     }
-                    if (!TitlIsNull)
+                    if (!FixedTime)
                     {
                         if (!TableTime.Text.Equals("") && !TimeStart.Text.Equals("") && !TimeEnd.Text.Equals(""))
                         {
@@ -431,7 +431,7 @@ namespace Collection
                         columnArr.Add(TableTime.Text);
                         valueArr.Add(WriteTime.Text);
                     }
-                    if (!WriIsNull)
+                    if (!FixedWriter)
                     {
                         if (!TableWriter.Text.Equals("") && !WriterStart.Text.Equals("") && !WriterEnd.Text.Equals(""))
                         {
@@ -504,18 +504,18 @@ namespace Collection
                         else if (RepeatContent(DataTitle))
                         {
                             sql = "update " + TableName.Text + " set " + TableContent.Text + "=@content where " + TableTitle.Text + "=@title and " + TableContent.Text + "=''";
-                            Myconn = new MySqlCommand(sql, Mysqlconn);
-                            Myconn.Parameters.AddWithValue("@content", DataContent);
-                            Myconn.Parameters.AddWithValue("@title", DataTitle);
+                            Mysqlcom = new MySqlCommand(sql, Mysqlconn);
+                            Mysqlcom.Parameters.AddWithValue("@content", DataContent);
+                            Mysqlcom.Parameters.AddWithValue("@title", DataTitle);
                         }
                         else
                         {
                             sql = "insert into " + TableName.Text + "(" + Columns + ") values(" + values + ")";
-                            Myconn = new MySqlCommand(sql, Mysqlconn);
+                            Mysqlcom = new MySqlCommand(sql, Mysqlconn);
                             for (int i = 0; i < valueArr.Count; i++)
-                                Myconn.Parameters.AddWithValue("@p" + i, valueArr[i].ToString());
+                                Mysqlcom.Parameters.AddWithValue("@p" + i, valueArr[i].ToString());
                         }
-                        Myconn.ExecuteNonQuery();
+                        Mysqlcom.ExecuteNonQuery();
                     }
                     else if (DataConnType.SelectedItem.Equals("Access"))
                     {
@@ -562,11 +562,11 @@ namespace Collection
                         }
                     }
                     Title.Text = DataTitle;
-                    if (!TitlIsNull)
+                    if (!FixedTime)
                     {
                         WriteTime.Text = DataTime;
                     }
-                    if (!WriIsNull)
+                    if (!FixedWriter)
                     {
                         Writer.Text = DataWriter;
                     }
@@ -636,8 +636,8 @@ namespace Collection
             else
             {
                 // The thread is kept in a field so StopGet can abort it.
-                threadGetHtml = new Thread(new ThreadStart(this.getCHtml));
-                threadGetHtml.Start();
+                threadGetCHtml = new Thread(new ThreadStart(this.getCHtml));
+                threadGetCHtml.Start();
             }
 
         }
@@ -823,10 +823,10 @@ namespace Collection
                             {
                                 if (MessageBox.Show("表名不存在，是否新建？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                                 {
-                                    // When a field name is empty, FieldIsNull shows a message, but
+                                    // When a field name is empty, FieldNotNull shows a message, but
                                     // sql still holds the failed select. Executing it again lands
                                     // in the inner catch.
-                                    if (FieldIsNull())
+                                    if (FieldNotNull())
                                     {
                                         // The table gets an auto-number id, four memo columns
                                         // named from the boxes, and an Import bit column.
@@ -1042,34 +1042,34 @@ namespace Collection
         /// 判断是否有为空的字段
         /// </summary>
         /// <returns></returns>
-        private bool FieldIsNull()
+        private bool FieldNotNull()
         {
-            bool flog = true;
+            bool flag = true;
             if (this.TableTitle.Text.Equals(""))
             {
                 MessageBox.Show("标题字段不能为空");
                 TableTitle.Focus();
-                flog = false;
+                flag = false;
             }
             if (this.TableWriter.Text.Equals(""))
             {
                 MessageBox.Show("作者字段不能为空");
                 TableWriter.Focus();
-                flog = false;
+                flag = false;
             }
             if (this.TableTime.Text.Equals(""))
             {
                 MessageBox.Show("时间字段不能为空");
                 TableTime.Focus();
-                flog = false;
+                flag = false;
             }
             if (this.TableContent.Text.Equals(""))
             {
                 MessageBox.Show("内容字段不能为空");
                 TableContent.Focus();
-                flog = false;
+                flag = false;
             }
-            return flog;
+            return flag;
 
         }
 
@@ -1220,7 +1220,7 @@ namespace Collection
             SqlConnection sqlconn = null;
             SqlCommand sqlcom = null;
             MySqlConnection Mysqlconn = null;
-            MySqlCommand Myconn = null;
+            MySqlCommand Mysqlcom = null;
             OleDbConnection accconn = null;
             OleDbCommand cmdsql = null;
             string connstr = "";
@@ -1250,16 +1250,16 @@ namespace Collection
                 Mysqlconn = new MySqlConnection(myConnstr);
                 Mysqlconn.Open();
                 sql = "select count(*) as total from " + TableName.Text + " where " + TableTitle.Text + "=@title";
-                Myconn = new MySqlCommand(sql, Mysqlconn);
-                Myconn.Parameters.AddWithValue("@title", title);
-                MySqlDataReader dr = Myconn.ExecuteReader();
+                Mysqlcom = new MySqlCommand(sql, Mysqlconn);
+                Mysqlcom.Parameters.AddWithValue("@title", title);
+                MySqlDataReader dr = Mysqlcom.ExecuteReader();
                 dr.Read();
                 if (Convert.ToInt32(dr[0]) > 0)
                 {
                     repeat = true;
                 }
                 dr.Close();
-                Myconn.Dispose();
+                Mysqlcom.Dispose();
                 Mysqlconn.Close();
             }
             else if (DataConnType.SelectedItem.Equals("Access"))
@@ -1296,7 +1296,7 @@ namespace Collection
             SqlConnection sqlconn = null;
             SqlCommand sqlcom = null;
             MySqlConnection Mysqlconn = null;
-            MySqlCommand Myconn = null;
+            MySqlCommand Mysqlcom = null;
             OleDbConnection accconn = null;
             OleDbCommand cmdsql = null;
             string connstr = "";
@@ -1325,16 +1325,16 @@ namespace Collection
                 Mysqlconn = new MySqlConnection(myConnstr);
                 Mysqlconn.Open();
                 sql = "select count(*) as total from " + TableName.Text + " where " + TableTitle.Text + "=@title and " + TableContent.Text + "=''";
-                Myconn = new MySqlCommand(sql, Mysqlconn);
-                Myconn.Parameters.AddWithValue("@title", title);
-                MySqlDataReader dr = Myconn.ExecuteReader();
+                Mysqlcom = new MySqlCommand(sql, Mysqlconn);
+                Mysqlcom.Parameters.AddWithValue("@title", title);
+                MySqlDataReader dr = Mysqlcom.ExecuteReader();
                 dr.Read();
                 if (Convert.ToInt32(dr[0]) > 0)
                 {
                     repeat = true;
                 }
                 dr.Close();
-                Myconn.Dispose();
+                Mysqlcom.Dispose();
                 Mysqlconn.Close();
             }
             else if (DataConnType.SelectedItem.Equals("Access"))
@@ -1477,11 +1477,11 @@ namespace Collection
                 // The worker is aborted once, then joined every 20 ms until it has ended: under
                 // Mono a second Abort, while the worker still shows the first one's message box,
                 // corrupts memory. The catch swallows errors, which includes a click before any
-                // run has started and threadGetHtml is still null, and gives the button back.
-                threadGetHtml.Abort();
-                while (threadGetHtml.IsAlive)
+                // run has started and threadGetCHtml is still null, and gives the button back.
+                threadGetCHtml.Abort();
+                while (threadGetCHtml.IsAlive)
                 {
-                    threadGetHtml.Join(20);
+                    threadGetCHtml.Join(20);
                 }
                 MessageBox.Show("停止采集成功");
                 this.StopGet.Text = "停止采集";
