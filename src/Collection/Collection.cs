@@ -557,7 +557,7 @@ namespace Collection
                         {
                             // The title is cleaned before it becomes a file name, and the cleaned
                             // form is also what the Title box shows.
-                            DataTitle = GetDriectoryFileName(DataTitle);
+                            DataTitle = GetDirectoryFileName(DataTitle);
                             File.WriteAllText(this.DataPath.Text + "/" + DataTitle + ".txt", DataContent);
                         }
                     }
@@ -785,22 +785,22 @@ namespace Collection
                             //判断字段是否正确
                             try
                             {
-                                ArrayList fielArr = new ArrayList();
+                                ArrayList fieldArr = new ArrayList();
                                 if (!TableTitle.Text.Equals(""))
-                                    fielArr.Add(TableTitle.Text);
+                                    fieldArr.Add(TableTitle.Text);
                                 if (!TableWriter.Text.Equals(""))
-                                    fielArr.Add(TableWriter.Text);
+                                    fieldArr.Add(TableWriter.Text);
                                 if (!TableTime.Text.Equals(""))
-                                    fielArr.Add(TableTime.Text);
+                                    fieldArr.Add(TableTime.Text);
                                 if (!TableContent.Text.Equals(""))
-                                    fielArr.Add(this.TableContent.Text);
+                                    fieldArr.Add(this.TableContent.Text);
                                 string fieldString = "";
-                                for (int i = 0; i < fielArr.Count; i++)
+                                for (int i = 0; i < fieldArr.Count; i++)
                                 {
                                     if (i == 0)
-                                        fieldString = fielArr[i].ToString();
+                                        fieldString = fieldArr[i].ToString();
                                     else
-                                        fieldString += "," + fielArr[i].ToString();
+                                        fieldString += "," + fieldArr[i].ToString();
                                 }
                                 // The second select names only the filled field boxes, so a
                                 // misspelled column fails here and is reported as a field error.
@@ -1098,7 +1098,7 @@ namespace Collection
         /// </summary>
         /// <param name="name"></param>
         /// <returns></returns>
-        private string GetDriectoryFileName(string name)
+        private string GetDirectoryFileName(string name)
         {
             name = name.Replace(":", "：");
             name = name.Replace("/", "");
@@ -1436,11 +1436,11 @@ namespace Collection
         {
             // The folder is created before the empty-name check, so an empty rule name targets the
             // Data folder itself.
-            if (!Directory.Exists(Application.StartupPath + "\\Data\\" + GetDriectoryFileName(ConfigName.Text)))
+            if (!Directory.Exists(Application.StartupPath + "\\Data\\" + GetDirectoryFileName(ConfigName.Text)))
             {
                 try
                 {
-                    Directory.CreateDirectory(Application.StartupPath + "\\Data\\" + GetDriectoryFileName(ConfigName.Text));
+                    Directory.CreateDirectory(Application.StartupPath + "\\Data\\" + GetDirectoryFileName(ConfigName.Text));
                 }
                 catch (Exception ex)
                 {
@@ -1457,7 +1457,7 @@ namespace Collection
             {
                 // The default store is data.mdb inside a folder named after the cleaned rule name.
                 // It is created later by the connection test.
-                this.DataPath.Text = Application.StartupPath + "\\Data\\" + GetDriectoryFileName(ConfigName.Text) + "\\data.mdb";
+                this.DataPath.Text = Application.StartupPath + "\\Data\\" + GetDirectoryFileName(ConfigName.Text) + "\\data.mdb";
                 this.DataConnType.SelectedItem = "Access";
                 this.TableName.Text = "Article";
                 this.TableTitle.Text = "Article_Title";
