@@ -216,7 +216,7 @@ namespace Collection
                 lists.Text = "";
                 foreach (string str in list)
                 {
-                    lists.Text += str.ToString() + "\n";
+                    lists.Text += str + "\n";
                 }
 
                 GetArticle.Enabled = true;
@@ -312,11 +312,10 @@ namespace Collection
             {
             foreach (string str in list)
             {
-                string strUrl = str.ToString();
                 WebClient myWebClient = new WebClient();
                 try
                 {
-                    byte[] myDataBuffer = myWebClient.DownloadData(strUrl);
+                    byte[] myDataBuffer = myWebClient.DownloadData(str);
                     if (BianMa.Text.Equals("Default"))
                         ArtContent = Encoding.Default.GetString(myDataBuffer);
                     else
@@ -816,7 +815,7 @@ namespace Collection
                                 MessageBox.Show("请检查字段是否正确");
                             }
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
                             //新建
                             if (!TableName.Text.Equals(""))
@@ -1132,7 +1131,7 @@ namespace Collection
                 this.ConfigName.Items.Add(dr[0]);
             }
             dr.Dispose();
-            myCommand.Dispose(); ;
+            myCommand.Dispose();
             myConn.Close();
         }
 
@@ -1497,7 +1496,7 @@ namespace Collection
         private void lists_LinkClicked(object sender, LinkClickedEventArgs e)
         {
             // Links in the list box are opened in Internet Explorer.
-            System.Diagnostics.Process proce = System.Diagnostics.Process.Start("IExplore.exe", e.LinkText);
+            System.Diagnostics.Process.Start("IExplore.exe", e.LinkText);
         }
 
         /// <summary>
