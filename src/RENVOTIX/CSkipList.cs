@@ -58,9 +58,8 @@ namespace RENVOTIX
             if (x == 0)
                 return 8 * sizeof(uint);
             uint c = 0;
-            uint i = x;
-            while ((i & 1) == 0) {
-                i >>= 1;
+            while ((x & 1) == 0) {
+                x >>= 1;
                 c++;
             }
             return c;
@@ -92,9 +91,8 @@ namespace RENVOTIX
             int rank = 0;
             // Holds one slot per level of the header. After the descent, vect[i] is the last node
             // at level i whose key is below the new key, and ranks[i] is its rank.
-            CSkipListNode<T, U>[] alt = new CSkipListNode<T, U>[this.m_oHeader.m_oForward.Length];
-            var vect = alt;
-            int[] ranks = new int[alt.Length];
+            var vect = new CSkipListNode<T, U>[this.m_oHeader.m_oForward.Length];
+            int[] ranks = new int[vect.Length];
             // The search goes from the top level down. Each level starts where the level above
             // stopped, so only a few nodes are passed at each level.
             for (var i = this.m_oHeader.m_oForward.Length - 1; i >= 0; i--) {
@@ -135,9 +133,8 @@ namespace RENVOTIX
             // the insertion point.
             var node = this.m_oHeader;
             int rank = 0;
-            CSkipListNode<T, U>[] alt = new CSkipListNode<T, U>[this.m_oHeader.m_oForward.Length];
-            var vect = alt;
-            int[] ranks = new int[alt.Length];
+            var vect = new CSkipListNode<T, U>[this.m_oHeader.m_oForward.Length];
+            int[] ranks = new int[vect.Length];
             for (var i = this.m_oHeader.m_oForward.Length - 1; i >= 0; i--) {
                 while (node.m_oForward[i] != null && this.Comparer.Compare((T)node.m_oForward[i].m_oX, oKey) < 0) {
                     // Width i is the number of level-0 steps that this level-i link covers. Adding
@@ -503,11 +500,10 @@ namespace RENVOTIX
         public U this[T key] {
             // Throws instead of returning default when the key is missing.
             get {
-                U value = default(U);
-                var pNode = this.TryGet((T)key, out _);
+                var pNode = this.TryGet(key, out _);
                 if (pNode == null)
                     throw new KeyNotFoundException($"CSkipList.this[{key}] error");
-                return value = (U)(pNode.m_oY);
+                return (U)pNode.m_oY;
             }
             // A missing key is added. An existing key's node is removed and a new one is inserted,
             // so node references held from earlier no longer refer to the stored pair.
@@ -557,9 +553,9 @@ namespace RENVOTIX
 
         public void CopyTo(KeyValuePair<T, U>[] array, int arrayIndex) {
             var i = arrayIndex;
-            var itor = ((System.Collections.IEnumerable)this).GetEnumerator();
+            var itor = this.GetEnumerator();
             while (itor.MoveNext())
-                array[i++] = (KeyValuePair<T, U>)itor.Current;
+                array[i++] = itor.Current;
         }
 
         /// <summary>
@@ -589,7 +585,7 @@ namespace RENVOTIX
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
-            return (System.Collections.IEnumerator)((System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<T, U>>)this).GetEnumerator();
+            return this.GetEnumerator();
         }
         #endregion
         #endregion
@@ -623,7 +619,7 @@ namespace RENVOTIX
                 // Reaching a null successor ends the walk. Another call after that would
                 // dereference null.
                 this.m_oNode = this.m_oNode.m_oForward[0];
-                return this.m_oNode != null ? true : false;
+                return this.m_oNode != null;
             }
 
             /// <summary>
@@ -638,7 +634,7 @@ namespace RENVOTIX
 
             public T Current {
                 get {
-                    return (T)this.m_oEnumerator.Current.Key;
+                    return this.m_oEnumerator.Current.Key;
                 }
             }
 
@@ -670,7 +666,7 @@ namespace RENVOTIX
 
             public U Current {
                 get {
-                    return (U)this.m_oEnumerator.Current.Value;
+                    return this.m_oEnumerator.Current.Value;
                 }
             }
 
@@ -727,9 +723,9 @@ namespace RENVOTIX
 
             public void CopyTo(T[] array, int arrayIndex) {
                 var i = arrayIndex;
-                var itor = ((System.Collections.IEnumerable)this).GetEnumerator();
+                var itor = this.GetEnumerator();
                 while (itor.MoveNext())
-                    array[i++] = (T)itor.Current;
+                    array[i++] = itor.Current;
             }
 
             public System.Collections.Generic.IEnumerator<T> GetEnumerator() {
@@ -741,7 +737,7 @@ namespace RENVOTIX
             }
 
             System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
-                return (System.Collections.IEnumerator)((System.Collections.Generic.IEnumerable<T>)this).GetEnumerator();
+                return this.GetEnumerator();
             }
         }
         private sealed class ValueCollection : System.Collections.Generic.ICollection<U>
@@ -783,9 +779,9 @@ namespace RENVOTIX
 
             public void CopyTo(U[] array, int arrayIndex) {
                 var i = arrayIndex;
-                var itor = ((System.Collections.IEnumerable)this).GetEnumerator();
+                var itor = this.GetEnumerator();
                 while (itor.MoveNext())
-                    array[i++] = (U)itor.Current;
+                    array[i++] = itor.Current;
             }
 
             /// <summary>
@@ -800,7 +796,7 @@ namespace RENVOTIX
             }
 
             System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
-                return (System.Collections.IEnumerator)((System.Collections.Generic.IEnumerable<U>)this).GetEnumerator();
+                return this.GetEnumerator();
             }
         }
         #endregion
