@@ -52,7 +52,7 @@ namespace Renretro.Collection
 
             crawler.Filtrator = filtrator;
             crawler.Seeds = seeds;
-            crawler.WebPageAccessor = this.WebPageAccessor as IWebPageAccess;
+            crawler.WebPageAccessor = this.WebPageAccessor;
         }
 
         /// <summary>

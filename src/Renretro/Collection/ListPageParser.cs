@@ -6,12 +6,12 @@ using System.Text.RegularExpressions;
 namespace Renretro.Collection
 {
     /// <summary>
-    /// Picks article links out of a list page. ArticelUrlPattern must be set before parsing,
+    /// Picks article links out of a list page. ArticleUrlPattern must be set before parsing,
     /// because a null pattern makes Regex.IsMatch throw.
     /// </summary>
     class ListPageParser
     {
-        public string ArticelUrlPattern { get; set; }
+        public string ArticleUrlPattern { get; set; }
 
         public List<Uri> ParseListPage(WebPage webPage)
         {
@@ -22,7 +22,7 @@ namespace Renretro.Collection
             {
                 // Matching is case-sensitive and runs on the absolute form of each anchor,
                 // resolved against the page address.
-                if (Regex.IsMatch(url.AbsoluteUri, this.ArticelUrlPattern))
+                if (Regex.IsMatch(url.AbsoluteUri, this.ArticleUrlPattern))
                 {
                     listUrl.Add(url);
                 }

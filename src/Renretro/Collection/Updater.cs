@@ -59,7 +59,7 @@ namespace Renretro.Collection
         {
             WebPage webPage = HtmlDownloader.GetWebPage(listUrl);
             ListPageParser listPageParser = new ListPageParser();
-            listPageParser.ArticelUrlPattern = this.TargetSite.ListPage.ArticleUrlPattern;
+            listPageParser.ArticleUrlPattern = this.TargetSite.ListPage.ArticleUrlPattern;
             return listPageParser.ParseListPage(webPage);
         }
 
